@@ -37,6 +37,7 @@ public class ligar : MonoBehaviour {
 				GetComponent<AudioSource> ().PlayOneShot (portaAudio);
 				// Keeps the ball for the coroutines that change its Rigidbody.
 				bola = other.gameObject;
+				StartCoroutine (desligarBola ());
 
 
 			
@@ -46,6 +47,12 @@ public class ligar : MonoBehaviour {
 		}
 
 
+	}
+
+	void OnTriggerExit(Collider other){
+		if (other.CompareTag ("bola")) {
+			StartCoroutine (tempoDesligar ());
+		}
 	}
 
 	//da um tempo para a bola cair no interruptor

@@ -79,6 +79,7 @@ public class menuRoupas : MonoBehaviour {
 	/// </summary>
 	public void chapeu05 () {
 		oculusNull ();
+		apagarChapeus ();
 		chapeus [4].gameObject.SetActive (true);
 		chapeuSelecionado [4].gameObject.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (selectChapeu);

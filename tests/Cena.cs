@@ -1,0 +1,10 @@
+// Each test starts from an empty scene; the stand-in's state is static, so tests run one at a time.
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Cena
+{
+	protected Cena() => EngineHost.Reset();
+}
