@@ -7,4 +7,6 @@ using Xunit;
 public abstract class Cena
 {
 	protected Cena() => EngineHost.Reset();
+
+	protected static void Perto(Vector3 esperado, Vector3 atual) => Assert.True((esperado - atual).magnitude < 1e-3f, esperado + " != " + atual);
 }

@@ -7,7 +7,9 @@ using Xunit;
 
 public class GatilhosTests : Cena
 {
-	readonly GameObject jogador = Corpo("jogador", "Player");
+	readonly GameObject jogador;
+
+	public GatilhosTests() => jogador = Corpo("jogador", "Player");
 
 	static GameObject Corpo(string nome, string tag = "Untagged")
 	{
