@@ -12,7 +12,9 @@ public class BolaTests : CenaJogo
 	public void DragAndReleaseShootsTheBallAwayFromTheDrag()
 	{
 		Mirar(bola, Vector3.zero);
+		bola.GetComponent<Rigidbody>().velocity = new Vector3(0, 3, 0);
 		EngineHost.PressMouse(bola);
+		Assert.Equal(Vector3.zero, bola.GetComponent<Rigidbody>().velocity);
 		Assert.True(tiro.setaImagem.activeSelf);
 		Assert.True(tiro.bordaDesenhada.activeSelf);
 		Mirar(bola, new Vector3(-1, 0, 0));

@@ -87,12 +87,11 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public readonly Shader shader;
 		public Color color = Color.white;
 		public Texture mainTexture;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 
-		public Material(Shader shader) { this.shader = shader; }
+		public Material(Shader shader) { }
 
 		public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
 		public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out Vector2 v) ? v : new Vector2(0, 0);

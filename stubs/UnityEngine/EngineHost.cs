@@ -176,7 +176,6 @@ namespace UnityEngine
 			if (loading.allowSceneActivation && loading.progress >= 0.9f)
 			{
 				loading.progress = 1;
-				loading.isDone = true;
 				pendingScene = loading.sceneName;
 				loading = null;
 			}

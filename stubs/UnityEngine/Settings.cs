@@ -121,7 +121,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress;
-		public bool isDone;
 		public bool allowSceneActivation = true;
 		internal string sceneName;
 	}
