@@ -288,8 +288,18 @@ namespace UnityEngine
 			}
 		}
 
-		internal static MethodInfo Method(MonoBehaviour b, string name, int parameters) =>
-			b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == parameters);
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+
+		/// <summary>Looked up once per script type, since every frame asks again.</summary>
+		internal static MethodInfo Method(MonoBehaviour b, string name, int parameters)
+		{
+			var key = (b.GetType(), name, parameters);
+			if (!methods.TryGetValue(key, out MethodInfo m))
+			{
+				methods[key] = m = key.Item1.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == parameters);
+			}
+			return m;
+		}
 	}
 }
