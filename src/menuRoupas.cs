@@ -38,8 +38,8 @@ public class menuRoupas : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Choosing a hat hides every hat and every hair except cabelos[0], because hats and hair
-	/// replace each other while the phone in slot 0 stays.
+	/// Choosing a hat hides every hat and every hair except cabelos[0], and saves "cabelo" as
+	/// "null", because hats and hair replace each other while the phone in slot 0 stays.
 	/// </summary>
 	public void chapeu01 () {
 		apagarChapeus ();
@@ -48,6 +48,7 @@ public class menuRoupas : MonoBehaviour {
 		chapeuSelecionado [0].gameObject.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (selectChapeu);
 		PlayerPrefs.SetString ("chapeu", "chapeu01");
+		PlayerPrefs.SetString ("cabelo", "null");
 	}
 	public void chapeu02 () {
 		apagarChapeus ();
@@ -56,6 +57,7 @@ public class menuRoupas : MonoBehaviour {
 		chapeuSelecionado [1].gameObject.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (selectChapeu);
 		PlayerPrefs.SetString ("chapeu", "chapeu02");
+		PlayerPrefs.SetString ("cabelo", "null");
 	}
 	public void chapeu03 () {
 		apagarChapeus ();
@@ -64,6 +66,7 @@ public class menuRoupas : MonoBehaviour {
 		chapeuSelecionado [2].gameObject.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (selectChapeu);
 		PlayerPrefs.SetString ("chapeu", "chapeu03");
+		PlayerPrefs.SetString ("cabelo", "null");
 	}
 	public void chapeu04 () {
 		apagarChapeus ();
@@ -72,6 +75,7 @@ public class menuRoupas : MonoBehaviour {
 		chapeuSelecionado [3].gameObject.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (selectChapeu);
 		PlayerPrefs.SetString ("chapeu", "chapeu04");
+		PlayerPrefs.SetString ("cabelo", "null");
 	}
 	/// <summary>
 	/// chapeu05 calls oculusNull first, which wipes every other item and saves the defaults, so

@@ -127,7 +127,9 @@ public class MenuTests : Cena
 		Assert.Equal(new[] { false, false, true, false, false }, Mostrados(menu.chapeus));
 		Assert.Equal(new[] { false, false, true, false, false }, Mostrados(menu.chapeuSelecionado));
 		Assert.Equal(new[] { true, false, false, false, false }, Mostrados(menu.cabelos));
-		Assert.Equal(("chapeu03", "cabelo02", "phone"), (PlayerPrefs.GetString("chapeu"), PlayerPrefs.GetString("cabelo"), PlayerPrefs.GetString("phone")));
+		Assert.Equal(("chapeu03", "null", "phone"), (PlayerPrefs.GetString("chapeu"), PlayerPrefs.GetString("cabelo"), PlayerPrefs.GetString("phone")));
+		Assert.Equal(new[] { true, false, false, false, false }, Mostrados(Vestir<seletorRoupa>().cabelos));
+		Assert.Equal(new[] { true, false, false, false, false }, Mostrados(Vestir<seletoRoupaBolinha>().cabelos));
 		menu.cabelo04();
 		Assert.Equal(new[] { true, false, false, false, true }, Mostrados(menu.cabelos));
 		Assert.DoesNotContain(true, Mostrados(menu.chapeus));
