@@ -69,11 +69,15 @@ public static class Cenas
 		tiro.personagemAbaixandoPrefab = EngineHost.Prefab("golf abaixando prefab");
 		tiro.personagemAbaixandoEsquerdaPrefab = EngineHost.Prefab("golf abaixando esqurda prefab");
 		tiro.bolinhaAbaixando = new GameObject("bolinha abaixando");
+		tiro.bolinhaAbaixando.transform.position = new Vector3(0, -0.1f, 0);
+		tiro.bolinhaAbaixando.transform.parent = bola.transform;
 		tiro.particula = EngineHost.Prefab("particula");
 		tiro.hitParticle = EngineHost.Prefab("particula batida");
 		tiro.fadeObject = EngineHost.Prefab("fade cachorro");
 		tiro.fadeFinal = EngineHost.Prefab("fade final");
 		tiro.posicaoInstanciar = new GameObject("posicao instanciar");
+		tiro.posicaoInstanciar.transform.position = new Vector3(-0.3f, 0.2f, 0);
+		tiro.posicaoInstanciar.transform.parent = bola.transform;
 		tiro.posicaoRecolocar = new GameObject("posicao recolocar");
 		tiro.posicaoRecolocar.transform.position = new Vector3(-3, 1, 0);
 		tiro.gerenciadorTrilhas = new GameObject("gerenciador trilhas");

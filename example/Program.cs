@@ -11,10 +11,11 @@ public static class Program
 		GameObject bola = GameObject.Find("bolinha");
 		Console.WriteLine("[" + passo + "] scene: " + EngineHost.SceneName);
 		if (!bola) return;
+		GameObject pose = GameObject.Find("personagem levantando prefab(Clone)") ?? GameObject.Find("personagem levantando prefab olhando esquerda(Clone)");
 		Console.WriteLine("  force: " + GameObject.Find("forca").GetComponent<Text>().text
 			+ " | shots: " + GameObject.Find("tacadas").GetComponent<Text>().text
 			+ " | ball at " + bola.transform.position
-			+ " | standing pose found: " + (GameObject.Find("personagem levantando prefab(Clone)") || GameObject.Find("personagem levantando prefab olhando esquerda(Clone)")));
+			+ " | standing pose at " + (pose ? pose.transform.position.ToString() : "none"));
 	}
 
 	public static void Main()

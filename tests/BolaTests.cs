@@ -73,6 +73,7 @@ public class BolaTests : CenaJogo
 	[Fact]
 	public void StoppedBallIsFrozenOnceAndTheStandingPoseFacesTheReleaseSide()
 	{
+		Vector3 deslocamento = tiro.posicaoInstanciar.transform.position - bola.transform.position;
 		Tacada(new Vector3(-1, 0, 0));
 		EngineHost.Run(0.3f);
 		Assert.False(Parada);
@@ -80,6 +81,7 @@ public class BolaTests : CenaJogo
 		Assert.True(Parada);
 		Assert.False(tiro.roupasBola.activeSelf);
 		var pose = GameObject.Find("personagem levantando prefab(Clone)");
+		Perto(bola.transform.position + deslocamento, pose.transform.position);
 		pose.name = "pose mostrada";
 		EngineHost.Run(0.5f);
 		Assert.False(GameObject.Find("personagem levantando prefab(Clone)"));

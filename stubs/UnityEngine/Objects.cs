@@ -94,7 +94,28 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
+		Vector3 offset;
+		Transform parentTransform;
+
+		/// <summary>Under a parent, the parent's position plus the child's own offset.</summary>
+		public Vector3 position
+		{
+			get => parentTransform is null ? offset : parentTransform.position + offset;
+			set => offset = parentTransform is null ? value : value - parentTransform.position;
+		}
+
+		/// <summary>Setting it keeps the child where it stands; from then on it moves with its parent.</summary>
+		public Transform parent
+		{
+			get => parentTransform;
+			set
+			{
+				Vector3 where = position;
+				parentTransform = value;
+				position = where;
+			}
+		}
+
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
