@@ -126,13 +126,16 @@ public class moverCamera : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Locks out all four directions for one second and gives the camera back to SmoothCamera2D.
+	/// Locks out all four directions for one second, drops both anchors so the next press takes a
+	/// new one, and gives the camera back to SmoothCamera2D.
 	/// </summary>
 	public void lancarBola () {
 		direita = true;
 		esquerda = true;
 		up = true;
 		down = true;
+		x = false;
+		y = false;
 		cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
 		StartCoroutine (zerarBotoes ());
 	}

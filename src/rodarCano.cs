@@ -21,7 +21,7 @@ public class rodarCano : MonoBehaviour {
 		GetComponent<AudioSource> ().Play ();
 			// Each step waits at least one frame, so a 180° turn takes about 180 frames, for
 			// example about 3 s at 60 fps.
-			for (int i = 0; i < 180; i++) {
+			for (int i = 0; i <= 180; i++) {
 				yield return new WaitForSeconds(.001f);
 				transform.eulerAngles = new Vector3(0, i, 0);
 			}
@@ -35,7 +35,7 @@ public class rodarCano : MonoBehaviour {
 		saidaCorreta.SetActive (false);
 		saidaErrada.SetActive (true);
 		GetComponent<AudioSource> ().Play ();
-		for (int i = 180; i > 0; i--) {
+		for (int i = 180; i >= 0; i--) {
 			yield return new WaitForSeconds(.001f);
 			transform.eulerAngles = new Vector3(0, i, 0);
 		}
