@@ -154,9 +154,9 @@ public class DragShooterMove2 : MonoBehaviour {
         // Only screen x and y are used; z is zeroed so the angle is purely 2D.
         dir.z = 0.0f;
 
-        var pos_m = Camera.main.WorldToScreenPoint(this.transform.position);
-        dir.x = dir.x - pos_m.x;
-        dir.y = dir.y - pos_m.y;
+        var posicaoTela = Camera.main.WorldToScreenPoint(this.transform.position);
+        dir.x = dir.x - posicaoTela.x;
+        dir.y = dir.y - posicaoTela.y;
         // Screen-space angle from the ball to the cursor, in degrees from -180 to 180. An absolute
         // value of 90 or more means the cursor is left of the ball.
         angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;

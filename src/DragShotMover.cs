@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
 
 /// <summary>
 /// Drags on this ball's collider aim a shot. Snapping back from the drag launches it, shots are
@@ -124,14 +123,14 @@ public class DragShotMover : MonoBehaviour
     }
     void Update()
     {//pegar o angulo da seta
-        Vector3 howFar = Input.mousePosition;
-        howFar.z = 0;
-        Vector3 mp = Camera.main.WorldToScreenPoint(transform.position);
-        howFar.x = howFar.x - mp.x;
-        howFar.y = howFar.y - mp.y;
+        Vector3 dir = Input.mousePosition;
+        dir.z = 0;
+        Vector3 posicaoTela = Camera.main.WorldToScreenPoint(transform.position);
+        dir.x = dir.x - posicaoTela.x;
+        dir.y = dir.y - posicaoTela.y;
         // Degrees from the ball's screen position to the cursor, in -180..180. For example, 0 is
         // to the right, 90 is straight up and 180 is to the left.
-        angle = Mathf.Atan2(howFar.y, howFar.x) * 180 / Mathf.PI;
+        angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 
         setaImagem.transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
     }
