@@ -121,7 +121,6 @@ public class DragShooterMove2 : MonoBehaviour {
 
 	
 	void Start () {
-		Color col = noForceColor;
 		dzMat = new Material(Shader.Find(shaderString));
 		dragZone = new GameObject("dragZone_"+gameObject.name);
 		dragZone.AddComponent<MeshFilter>().mesh = MakeDiscMeshBrute(magBase/4);   	
@@ -132,7 +131,7 @@ public class DragShooterMove2 : MonoBehaviour {
 		// that is 0.5 × 4 = 2 world units.
 		dragZone.transform.localScale = new Vector3(magBase*2, 0.025f, magBase*2);
 		dragZone.GetComponent<Renderer>().material = dzMat; 
-		dragZone.GetComponent<Renderer>().material.color = col*new Color(1,1,1,0.2f);
+		dragZone.GetComponent<Renderer>().material.color = noForceColor*new Color(1,1,1,0.2f);
 		// The "Player" layer must exist; NameToLayer returns -1 for an unknown name.
 		dragZone.layer = LayerMask.NameToLayer("Player");
         Instantiate(personagemLevantandoPrefab,posicaoInstanciar.gameObject.transform.position, new Quaternion (0f,0f,0f,0f));
@@ -167,7 +166,7 @@ public class DragShooterMove2 : MonoBehaviour {
 	 IEnumerator recolocarDogScene() {
 			// After 2 s the shooter and any standing pose move together to posicaoRecolocar.
 			yield return new WaitForSeconds (2f);
-			GetComponent<DragShooterMove2>().gameObject.transform.position = posicaoRecolocar.transform.position;
+			transform.position = posicaoRecolocar.transform.position;
 			dogBateu = false;
             if (GameObject.Find("personagem levantando prefab(Clone)"))
             {
@@ -227,7 +226,7 @@ public class DragShooterMove2 : MonoBehaviour {
 		{
 			if (!drag && !toParado && !toLevantado)
 			{
-					bolaFilho.GetComponent<Rigidbody>().velocity = new Vector3(0 ,0,0);
+					bolaFilho.GetComponent<Rigidbody>().velocity = Vector3.zero;
 					bolaFilho.GetComponent<MeshRenderer>().enabled = false;
 					bolaFilho.GetComponent<Rigidbody>().useGravity = false;
                 		bolaFilho.GetComponent<Rigidbody>().isKinematic = true;
@@ -249,7 +248,7 @@ public class DragShooterMove2 : MonoBehaviour {
 				tonaEngrenagem = false;
 			}
 
-			bolaFilho.GetComponent<Rigidbody>().velocity = new Vector3(0 ,0,0);
+			bolaFilho.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			drag = false;
 			
 		}
@@ -258,7 +257,7 @@ public class DragShooterMove2 : MonoBehaviour {
 	
 	void OnMouseDown () {
 		if (!pausado) {
-		bolaFilho.GetComponent<Rigidbody>().velocity = new Vector3(0 ,0,0);
+		bolaFilho.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		// On a gear toLevantado stays set, so the standing pose is not treated as gone.
 		if (!tonaEngrenagem){
 		toLevantado = false;

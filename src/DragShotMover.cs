@@ -94,7 +94,6 @@ public class DragShotMover : MonoBehaviour
 
     void Start()
     {
-        var dzColor = noForceColor;
         dzMat = new Material(Shader.Find(shaderString));
         dragZone = new GameObject("dragZone_" + gameObject.name);
         // The mesh radius magBase/4 is stretched by the magBase*2 scale below. With magBase 2 that
@@ -105,7 +104,7 @@ public class DragShotMover : MonoBehaviour
         dragZone.name = "dragZone_" + gameObject.name;
         dragZone.transform.localScale = new Vector3(magBase * 2, .025f, magBase * 2);
         dragZone.GetComponent<Renderer>().material = dzMat;
-        dragZone.GetComponent<Renderer>().material.color = dzColor * new Color(1, 1, 1, .2f);
+        dragZone.GetComponent<Renderer>().material.color = noForceColor * new Color(1, 1, 1, .2f);
         dragZone.layer = LayerMask.NameToLayer("Player");
         dragPlane = new Plane(dragPlaneNormal, transform.position);
         if (dragPlaneNormal != Vector3.zero)
@@ -155,7 +154,7 @@ public class DragShotMover : MonoBehaviour
 
         if (other.CompareTag("stop"))
         {
-            GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            GetComponent<Rigidbody>().velocity = Vector3.zero;
         }
 
         //fim
@@ -163,7 +162,7 @@ public class DragShotMover : MonoBehaviour
         {
             fim = true;
             gerenciadorTrilhas.GetComponent<AudioSource>().Stop();
-            GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            GetComponent<Rigidbody>().velocity = Vector3.zero;
             StartCoroutine("tempoFim");
         }
 
@@ -282,7 +281,7 @@ public class DragShotMover : MonoBehaviour
         {
             if (drag == false && !toParado && !toLevantado)
             {
-                GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+                GetComponent<Rigidbody>().velocity = Vector3.zero;
                 GetComponent<MeshRenderer>().enabled = false;
                 GetComponent<Rigidbody>().useGravity = false;
                 GetComponent<Rigidbody>().isKinematic = true;
@@ -309,7 +308,7 @@ public class DragShotMover : MonoBehaviour
 
             }
             // This runs on every slow poll, even when the block above is skipped.
-            GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+            GetComponent<Rigidbody>().velocity = Vector3.zero;
             drag = false;
         }
     }
@@ -318,7 +317,7 @@ public class DragShotMover : MonoBehaviour
     {
         if (pausado == false)
         {
-                GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+                GetComponent<Rigidbody>().velocity = Vector3.zero;
                 if (!tonaEngrenagem)
                 {
                     // On the engrenagem, toLevantado stays true, so verificarParado will not
