@@ -48,7 +48,7 @@ public class GraphicSettings : MonoBehaviour
         if (vsyncToggle)
         {
             // Only a vSyncCount of exactly 1 shows as on. A value of 2 displays as off.
-            vsyncToggle.isOn = QualitySettings.vSyncCount == 1 ? true : false;
+            vsyncToggle.isOn = QualitySettings.vSyncCount == 1;
         }
     }
 
@@ -84,7 +84,7 @@ public class GraphicSettings : MonoBehaviour
         QualitySettings.SetQualityLevel(qualityDropdown.value, true);
         // This is the inverse of MSAAToIndex: indexes 0, 1, 2 and 3 give 0, 2, 4 and 8 samples.
         QualitySettings.antiAliasing = msaaDropdown.value == 0 ? 0 : (int)Mathf.Pow(2, msaaDropdown.value);
-        QualitySettings.vSyncCount = vsyncToggle.isOn == true ? 1 : 0;
+        QualitySettings.vSyncCount = vsyncToggle.isOn ? 1 : 0;
         SetResolution();
         // Save reads back QualitySettings, so it has to come after the values are set.
         Save();
