@@ -10,10 +10,10 @@ public class moverCamera : MonoBehaviour {
 	public GameObject cameraPrincipal;
 	public float ancoraX;
 	/// <summary>
-	/// x and y record whether an anchor is already set for that axis, so the anchor is taken only
-	/// once per press.
+	/// temAncoraX and temAncoraY record whether an anchor is already set for that axis, so the
+	/// anchor is taken only once per press.
 	/// </summary>
-	bool x = false;
+	bool temAncoraX = false;
 	/// <summary>
 	/// Each flag blocks the opposite key; for example, holding Right sets esquerda, which locks out
 	/// Left until release.
@@ -22,7 +22,7 @@ public class moverCamera : MonoBehaviour {
 	bool esquerda = false;
 	bool up = false;
 	bool down = false;
-	bool y = false;
+	bool temAncoraY = false;
 	public float ancoraY;
 	bool tirandoTempo = false;
 
@@ -36,8 +36,8 @@ public class moverCamera : MonoBehaviour {
 		if (Input.anyKey) {
 			if (Input.GetKey (KeyCode.RightArrow) && direita == false) {
 				esquerda = true;
-				if (x == false) {
-					x = true;
+				if (temAncoraX == false) {
+					temAncoraX = true;
 					ancoraX = cameraPrincipal.transform.position.x;
 				}
 				// Limits the peek to 1 unit to the right of the anchor, at 1 unit per second, so
@@ -49,8 +49,8 @@ public class moverCamera : MonoBehaviour {
 			}
 			if (Input.GetKey (KeyCode.LeftArrow) && esquerda == false) {
 				direita = true;
-				if (x == false) {
-					x = true;
+				if (temAncoraX == false) {
+					temAncoraX = true;
 					ancoraX = cameraPrincipal.transform.position.x;
 				}
 				if (cameraPrincipal.transform.position.x - ancoraX > -1) {
@@ -60,8 +60,8 @@ public class moverCamera : MonoBehaviour {
 			}
 			if (Input.GetKey (KeyCode.UpArrow) && up == false) {
 				down = true;
-				if (y == false) {
-					y = true;
+				if (temAncoraY == false) {
+					temAncoraY = true;
 					ancoraY = cameraPrincipal.transform.position.y;
 				}
 				// Upward peek is capped at 0.4 units, while the other three directions allow 1.
@@ -72,8 +72,8 @@ public class moverCamera : MonoBehaviour {
 			}
 			if (Input.GetKey (KeyCode.DownArrow) && down == false) {
 				up = true;
-				if (y == false) {
-					y = true;
+				if (temAncoraY == false) {
+					temAncoraY = true;
 					ancoraY = cameraPrincipal.transform.position.y;
 				}
 				if (cameraPrincipal.transform.position.y - ancoraY > -1) {
@@ -91,28 +91,28 @@ public class moverCamera : MonoBehaviour {
 			// is still held.
 			StartCoroutine (verificarBotao ());
 			cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
-			x = false;
+			temAncoraX = false;
 		}
 		if (Input.GetKeyUp (KeyCode.LeftArrow) && esquerda == false) {
 			direita = false;
 			esquerda = true;
 			StartCoroutine (verificarBotao ());
 			cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
-			x = false;
+			temAncoraX = false;
 		}
 		if (Input.GetKeyUp (KeyCode.UpArrow) && up == false) {
 			down = false;
 			up = true;
 			StartCoroutine (verificarBotao ());
 			cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
-			y = false;
+			temAncoraY = false;
 		}
 		if (Input.GetKeyUp (KeyCode.DownArrow) && down == false) {
 			up = false;
 			down = true;
 			StartCoroutine (verificarBotao ());
 			cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
-			y = false;
+			temAncoraY = false;
 		}
 	}
 
@@ -134,8 +134,8 @@ public class moverCamera : MonoBehaviour {
 		esquerda = true;
 		up = true;
 		down = true;
-		x = false;
-		y = false;
+		temAncoraX = false;
+		temAncoraY = false;
 		cameraPrincipal.GetComponent<SmoothCamera2D> ().enabled = true;
 		StartCoroutine (zerarBotoes ());
 	}
