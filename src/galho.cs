@@ -5,7 +5,7 @@ public class galho : MonoBehaviour {
 	public GameObject galhoObject;
 	public GameObject colliderderrubar;
 
-	MeshRenderer skinned;
+	MeshRenderer rendererGalho;
 	Texture texturaNormal;
 	Color corOriginal;
 	public float tempo;
@@ -14,11 +14,11 @@ public class galho : MonoBehaviour {
 	public GameObject galhoQuebrado;
 
 	void Start(){
-		skinned= galhoObject.GetComponent<MeshRenderer> ();
+		rendererGalho= galhoObject.GetComponent<MeshRenderer> ();
 
 		// Stores the first texture and colour so the flash effect can restore them.
-		texturaNormal = skinned.material.mainTexture;
-		corOriginal = skinned.material.color;
+		texturaNormal = rendererGalho.material.mainTexture;
+		corOriginal = rendererGalho.material.color;
 
 	}
 	//se player entra no galho, ele inicia a rotina para que o galho quebre e caia
@@ -64,12 +64,12 @@ public class galho : MonoBehaviour {
 	IEnumerator efeitoDano(){
 		// 30 cycles of 0.1 s each flash white for about 3 seconds.
 		for (int i = 0; i < 30; i++) {
-			skinned.material.mainTexture = null;
-			skinned.material.color = Color.white;
+			rendererGalho.material.mainTexture = null;
+			rendererGalho.material.color = Color.white;
 			yield return new WaitForSeconds (0.05f);
 
-			skinned.material.mainTexture = texturaNormal;
-			skinned.material.color = corOriginal;
+			rendererGalho.material.mainTexture = texturaNormal;
+			rendererGalho.material.color = corOriginal;
 
 			yield return new WaitForSeconds (0.05f);
 		}
